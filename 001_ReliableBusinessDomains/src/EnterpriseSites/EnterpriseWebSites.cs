@@ -41,7 +41,7 @@ namespace Reliable.BusinessDomains.EnterpriseSites
 
         public SiteConfiguration GetSiteFromPath(string path)
         {
-            // Case-insensitive match, unlike HasSiteWithPath; returns null when no site matches.
+            // Case-insensitive match; returns null when no site matches.
             return sitesCollection.Where((siteConfig) => siteConfig.Path.ToLower() == path.ToLower()).FirstOrDefault();
         }
 
@@ -52,8 +52,8 @@ namespace Reliable.BusinessDomains.EnterpriseSites
 
         public bool HasSiteWithPath(string path)
         {
-            // Exact, case-sensitive comparison.
-            return sitesCollection.Any((siteConfig) => siteConfig.Path == path);
+            // Case-insensitive, as GetSiteFromPath matches.
+            return sitesCollection.Any((siteConfig) => siteConfig.Path.ToLower() == path.ToLower());
         }
     }
 

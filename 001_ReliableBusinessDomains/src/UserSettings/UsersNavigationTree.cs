@@ -60,9 +60,8 @@ namespace Reliable.BusinessDomains.UserSettings
             if (userIdentity.IsSuperAdminUser())
             {
                 var treeMap = settingsAccessor.GetAssignedNavigationTreeMap(userIdentity);
-                // Select is lazy, so every enumeration below calls HasCachedTree again; the All
-                // check runs a second round of calls after WhenAll.
-                var cachedCheckTasks = treeMap.Select(assignedTree => cachedTreeFactory.GetCachedTree(assignedTree.Value).HasCachedTree());
+                // ToList runs each mapped tree's check once; WhenAll and All read the same tasks.
+                var cachedCheckTasks = treeMap.Select(assignedTree => cachedTreeFactory.GetCachedTree(assignedTree.Value).HasCachedTree()).ToList();
                 await Task.WhenAll(cachedCheckTasks);
                 // True only when every mapped tree is cached; an empty map yields true.
                 return cachedCheckTasks.All((task) => task.Result);
@@ -103,9 +102,9 @@ namespace Reliable.BusinessDomains.UserSettings
                 fullCollection.Add(siteNode);
 
                 var list = await GetTreeItems(map.Value);
-                // Only top-level items hang directly under the site node; nested items keep their
-                // own parents. Reverse flips the order the cache returned them in.
-                siteNode.SetChildren(list.Where((item) => !item.HasParent).Reverse());
+                // Only top-level items hang directly under the site node, in the order the cache
+                // returned them; nested items keep their own parents.
+                siteNode.SetChildren(list.Where((item) => !item.HasParent));
                 // Union drops items already collected, so an item shared by two trees appears once
                 // in the flat list.
                 fullCollection = fullCollection.Union(list).ToList();

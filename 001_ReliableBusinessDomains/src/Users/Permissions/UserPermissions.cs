@@ -93,11 +93,11 @@ namespace Reliable.BusinessDomains.Users.Permissions
             }
             if (keyword == LinkedStaticKeyword.AfterHoursRequests)
             {
-                return DoesUserHavePermission(68719476736L);
+                return DoesUserHavePermission(0x200000000L);
             }
             if (keyword == LinkedStaticKeyword.AfterHoursReportSummary)
             {
-                return DoesUserHavePermission(0x200000000L);
+                return DoesUserHavePermission(68719476736L);
             }
             // Keywords not listed here need no permission.
             return true;

@@ -1,0 +1,8 @@
+namespace Reliable.BusinessDomains.AlarmHistory.Cleanup
+{
+    public interface IAlarmHistorySystemInfo
+    {
+        int Id { get; }
+        string SystemName { get; }
+    }
+}

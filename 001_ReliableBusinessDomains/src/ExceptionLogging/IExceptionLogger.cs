@@ -1,0 +1,9 @@
+using System;
+
+namespace Reliable.BusinessDomains.ExceptionLogging
+{
+    public interface IExceptionLogger
+    {
+        void Log(Exception ex);
+    }
+}

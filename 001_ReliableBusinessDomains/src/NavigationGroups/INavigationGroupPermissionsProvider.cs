@@ -1,0 +1,7 @@
+namespace Reliable.BusinessDomains.NavigationGroups
+{
+    public interface INavigationGroupPermissionsProvider
+    {
+        INavigationGroupPermissions GetPermissionsValidator();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Reliable.BusinessDomains.NavigationTrees
+{
+    public interface ICachedTreeFactory
+    {
+        CachedTree GetCachedTree(int treeId);
+    }
+}

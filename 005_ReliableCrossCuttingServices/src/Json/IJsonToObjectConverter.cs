@@ -1,0 +1,7 @@
+namespace Reliable.CrossCuttingServices.Json
+{
+    public interface IJsonToObjectConverter
+    {
+        T FromJson<T>(string json);
+    }
+}

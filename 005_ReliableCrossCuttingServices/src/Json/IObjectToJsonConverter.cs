@@ -1,0 +1,7 @@
+namespace Reliable.CrossCuttingServices.Json
+{
+    public interface IObjectToJsonConverter
+    {
+        string ToJson(object value);
+    }
+}
