@@ -50,10 +50,11 @@ namespace Reliable.BusinessDomains.NavigationTrees
         {
             var items = treeAccessor.GetTreeItems(treeId).ToList();
             var sitePath = sitePathProvider.GetSitesPath(treeAccessor.GetTreeSiteId(treeId));
+            var childrenByParentId = items.ToLookup((item) => item.ParentId);
             foreach (var item in items)
             {
                 item.SitePath = sitePath;
-                item.SetChildren(items.Where((child) => child.ParentId == item.Id));
+                item.SetChildren(childrenByParentId[item.Id]);
             }
             return items;
         }

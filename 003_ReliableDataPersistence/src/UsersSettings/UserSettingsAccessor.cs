@@ -20,7 +20,7 @@ namespace Reliable.DataPersistence.UsersSettings
         public IUserIdentity GetUserIdentity(int userId)
         {
             var user = context.GetUser(userId);
-            return user == null ? null : new UserIdentity(user.Id, user.UserName, new SiteIdentity(user.SiteId), user.DisplayName);
+            return user == null ? null : ToIdentity(user);
         }
 
         public IUserIdentity GetUserIdentity(string username, int siteId, string displayName = "")
@@ -67,12 +67,17 @@ namespace Reliable.DataPersistence.UsersSettings
 
         public int? GetLogOutTime(int userId)
         {
-            var identity = GetUserIdentity(userId);
-            if (identity == null || !identity.IsPublicUser())
+            var user = context.GetUser(userId);
+            if (user == null || !ToIdentity(user).IsPublicUser())
             {
                 return null;
             }
-            return context.GetUser(userId).LogOutTime;
+            return user.LogOutTime;
+        }
+
+        private static IUserIdentity ToIdentity(UserRecord user)
+        {
+            return new UserIdentity(user.Id, user.UserName, new SiteIdentity(user.SiteId), user.DisplayName);
         }
     }
 }
