@@ -1,10 +1,12 @@
 using Reliable.BusinessDomains.NavigationGroups.NodeConfiguration;
 using Reliable.BusinessDomains.SystemObjectProperties;
+using Reliable.BusinessDomains.SystemObjectProperties.MnemonicParsing;
 using Reliable.BusinessDomains.Users;
 using Reliable.BusinessDomains.Users.Permissions;
 using Reliable.BusinessDomains.Users.Permissions.Legacy;
 using Reliable.BusinessDomains.Users.PermittedSystems;
 using Reliable.DataPersistence.Sites.Systems;
+using Reliable.DataPersistence.Users.Permissions;
 using Reliable.DataPersistence.Users.PermittedSystems;
 using Reliable.DataPersistence.Users.Roles;
 using Reliable.DataPersistence.UsersSettings;
@@ -158,6 +160,16 @@ namespace Reliable.Tests
             Assert.False(permissions.CanAccessSecurityLevel(4));
             Assert.False(permissions.CanEditNavigationGroup(1));
             Assert.Null(new NavigationGroupPermissionsProvider(new CurrentUser(null), factory).GetPermissionsValidator());
+
+            var database = db.Provider.GetDatabaseAccessor();
+            var context = new UserRolesContext(database);
+            var sites = new GetSystemIdsOnSite(new SitesSystemContext(database));
+            var security = new UsersSecurityAccessor(context, new PermittedSystemsAccessor(new PermittedSystemsContext(database), sites, new UserRolesAccessor(context)));
+            var nobody = new UserPermissions(security, new CurrentUser(null), new MnemonicParser(), new WidgetTypeProxy(), sites);
+            Assert.False(nobody.HasAccessToSite(1));
+            Assert.False(nobody.HasAccessToSitePath("Plant"));
+            Assert.False(nobody.CanUserAccessSystem(10));
+            Assert.False(nobody.CanAccessSystemObject(new SystemObjectIdentity(10, "AV12")));
         }
 
         [Fact]

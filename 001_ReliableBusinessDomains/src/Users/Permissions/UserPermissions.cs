@@ -206,8 +206,8 @@ namespace Reliable.BusinessDomains.Users.Permissions
             {
                 return true;
             }
-            // Non-super users may access only their own site.
-            return UserIdentity.SiteIdentity.Id == siteId;
+            // Non-super users may access only their own site; without a user, none.
+            return UserIdentity?.SiteIdentity.Id == siteId;
         }
 
         public bool HasAccessToSitePath(string sitePathToCheck)
@@ -215,6 +215,10 @@ namespace Reliable.BusinessDomains.Users.Permissions
             if (IsSuperAdminUser)
             {
                 return true;
+            }
+            if (UserIdentity == null)
+            {
+                return false;
             }
             var siteId = UserIdentity.SiteIdentity.Id;
             var siteConfig = siteConfigurationAccessor.GetSitesPath(siteId);
@@ -409,10 +413,10 @@ namespace Reliable.BusinessDomains.Users.Permissions
         private bool UserHasAccessToSystem(int systemId)
         {
             // Caches each answer per system, so later changes to the user's access are not picked
-            // up by this instance.
+            // up by this instance. Without a user every system is denied.
             if (!permittedSystems.TryGetValue(systemId, out bool result))
             {
-                result = securityAccessor.CanUserAccessSystem(UserIdentity, systemId);
+                result = UserIdentity != null && securityAccessor.CanUserAccessSystem(UserIdentity, systemId);
                 permittedSystems[systemId] = result;
             }
             return result;
