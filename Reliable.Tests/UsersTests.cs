@@ -1,3 +1,4 @@
+using RCWebViewDBLibrary.Database_Accessors;
 using Reliable.BusinessDomains.NavigationGroups.NodeConfiguration;
 using Reliable.BusinessDomains.SystemObjectProperties;
 using Reliable.BusinessDomains.SystemObjectProperties.MnemonicParsing;
@@ -41,6 +42,12 @@ namespace Reliable.Tests
         {
             db.AddUser(9, 1, "other", roleMask);
             return new UserInfoFactory(db.Provider).GetPermissions(9);
+        }
+
+        private static PermittedSystemsAccessor PermittedSystemsOver(DatabaseAccessor database)
+        {
+            return new PermittedSystemsAccessor(new PermittedSystemsContext(database),
+                new GetSystemIdsOnSite(new SitesSystemContext(database)), new UserRolesAccessor(new UserRolesContext(database)));
         }
 
         private class CurrentUser(IUserIdentity user) : ICurrentUserProvider
@@ -162,10 +169,9 @@ namespace Reliable.Tests
             Assert.Null(new NavigationGroupPermissionsProvider(new CurrentUser(null), factory).GetPermissionsValidator());
 
             var database = db.Provider.GetDatabaseAccessor();
-            var context = new UserRolesContext(database);
-            var sites = new GetSystemIdsOnSite(new SitesSystemContext(database));
-            var security = new UsersSecurityAccessor(context, new PermittedSystemsAccessor(new PermittedSystemsContext(database), sites, new UserRolesAccessor(context)));
-            var nobody = new UserPermissions(security, new CurrentUser(null), new MnemonicParser(), new WidgetTypeProxy(), sites);
+            var security = new UsersSecurityAccessor(new UserRolesContext(database), PermittedSystemsOver(database));
+            var nobody = new UserPermissions(security, new CurrentUser(null), new MnemonicParser(), new WidgetTypeProxy(),
+                new GetSystemIdsOnSite(new SitesSystemContext(database)));
             Assert.False(nobody.HasAccessToSite(1));
             Assert.False(nobody.HasAccessToSitePath("Plant"));
             Assert.False(nobody.CanUserAccessSystem(10));
@@ -215,9 +221,7 @@ namespace Reliable.Tests
         {
             using var db = new TestDatabase();
             Seed(db);
-            var database = db.Provider.GetDatabaseAccessor();
-            var validator = new UsersPermittedSystemsValidator(new PermittedSystemsAccessor(new PermittedSystemsContext(database),
-                new GetSystemIdsOnSite(new SitesSystemContext(database)), new UserRolesAccessor(new UserRolesContext(database))));
+            var validator = new UsersPermittedSystemsValidator(PermittedSystemsOver(db.Provider.GetDatabaseAccessor()));
             BusinessDomains.AlarmHistory.IAlarmHistorySystemAccessValidator jane = new CurrentUsersPermittedSystemsValidator(validator, 1, 1);
             BusinessDomains.AlarmHistory.IAlarmHistorySystemAccessValidator visitor = new CurrentUsersPermittedSystemsValidator(validator, 1, 2);
             BusinessDomains.AlarmHistory.IAlarmHistorySystemAccessValidator unknown = new CurrentUsersPermittedSystemsValidator(validator, 1, 99);
