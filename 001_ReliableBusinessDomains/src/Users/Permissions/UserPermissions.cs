@@ -51,7 +51,7 @@ namespace Reliable.BusinessDomains.Users.Permissions
         /// As with every single-bit check, this is true when any bit of the mask is set in the
         /// role.
         /// </summary>
-        public bool IsUserEnabled => PermissionEnabled(4L);
+        public bool IsUserEnabled => PermissionEnabled(PermissionDefines.UserEnabled);
 
         public int UserId => UserIdentity.Id;
         public IUserIdentity UserIdentity { get; }
@@ -60,44 +60,44 @@ namespace Reliable.BusinessDomains.Users.Permissions
 
         public bool AdminPermissions()
         {
-            // 1000 spans several bits, so any one admin feature bit is enough to return true.
-            return PermissionEnabled(1000L);
+            // AdminFeatures (1000) spans several bits, so any one of its bits is enough to return true.
+            return PermissionEnabled(PermissionBundles.AdminFeatures);
         }
 
         public bool AlarmConfigAdminPermission()
         {
-            return PermissionEnabled(4294967296L);
+            return PermissionEnabled(PermissionDefines.ChangeNotificationClassesMask);
         }
 
         public bool ApproveAfterHoursEventsPermission()
         {
-            return PermissionEnabled(0x400000000L);
+            return PermissionEnabled(PermissionDefines.ApproveAfterHoursEventsMask);
         }
 
         public bool AutoLogOff()
         {
-            return PermissionEnabled(33554432L);
+            return PermissionEnabled(PermissionDefines.AutoLogoffMask);
         }
 
         public bool CanAccessAnyWorksheet()
         {
             // True if any one of the three worksheet permissions is granted.
-            return TrendlogsAdminPermission() || AlarmConfigAdminPermission() || PermissionEnabled(1099511627776L);
+            return TrendlogsAdminPermission() || AlarmConfigAdminPermission() || PermissionEnabled(PermissionDefines.ModifyProgramsWorksheet);
         }
 
         public bool CanAccessKeyword(ILinkedStaticKeyword keyword)
         {
             if (keyword == LinkedStaticKeyword.Alarms)
             {
-                return DoesUserHavePermission(16L);
+                return DoesUserHavePermission(PermissionDefines.ViewAlarmSummary);
             }
             if (keyword == LinkedStaticKeyword.AfterHoursRequests)
             {
-                return DoesUserHavePermission(0x200000000L);
+                return DoesUserHavePermission(PermissionDefines.ModifyAfterHoursEventsMask);
             }
             if (keyword == LinkedStaticKeyword.AfterHoursReportSummary)
             {
-                return DoesUserHavePermission(68719476736L);
+                return DoesUserHavePermission(PermissionDefines.ViewAfterHoursReportMask);
             }
             // Keywords not listed here need no permission.
             return true;
@@ -134,7 +134,7 @@ namespace Reliable.BusinessDomains.Users.Permissions
 
         public bool CanEditAutoManual()
         {
-            return PermissionEnabled(134217728L);
+            return PermissionEnabled(PermissionDefines.AutoManMask);
         }
 
         public bool CanEditNavigationGroup(int groupId)
@@ -176,18 +176,18 @@ namespace Reliable.BusinessDomains.Users.Permissions
 
         public bool CanViewAlarms()
         {
-            return PermissionEnabled(16L);
+            return PermissionEnabled(PermissionDefines.ViewAlarmSummary);
         }
 
         public bool DoesUserRequireReasonForEdits()
         {
             // Without loaded permissions a reason is always required.
-            return !HasPermissions || PermissionEnabled(67108864L);
+            return !HasPermissions || PermissionEnabled(PermissionDefines.ReasonFieldMask);
         }
 
         public bool EntSchedAdminPermission()
         {
-            return PermissionEnabled(64L);
+            return PermissionEnabled(PermissionDefines.EntSchedAdminMask);
         }
 
         public ICollection<ISystemInfo> GetPermittedSystemsCollection()
@@ -228,17 +228,17 @@ namespace Reliable.BusinessDomains.Users.Permissions
 
         public bool HasCustomHelp()
         {
-            return PermissionEnabled(1048576L);
+            return PermissionEnabled(PermissionDefines.CustomHelpFileMask);
         }
 
         public bool HasEndUserValueModificationPermissions()
         {
-            return PermissionEnabled(1L);
+            return PermissionEnabled(PermissionDefines.EndUserRoleMask);
         }
 
         public bool HasOperatorValueModificationPermissions()
         {
-            return PermissionEnabled(2L);
+            return PermissionEnabled(PermissionDefines.OperatorRoleMask);
         }
 
         public bool HasRestrictedSystemAccess()
@@ -248,47 +248,43 @@ namespace Reliable.BusinessDomains.Users.Permissions
 
         public bool ModifyPointReportPermissions()
         {
-            return PermissionEnabled(562949953421312L);
+            return PermissionEnabled(PermissionDefines.ModifyPointReportMask);
         }
 
         public bool NavGroupAdminPermission()
         {
-            return PermissionEnabled(8L);
+            return PermissionEnabled(PermissionDefines.NavigationGroupAdminMask);
         }
 
         public bool NavTreeAdminPermission()
         {
-            return PermissionEnabled(128L);
+            return PermissionEnabled(PermissionDefines.NavigationTreeAdminMask);
         }
 
         public bool NeedsObjectSelection()
         {
             // Multi-bit mask: any one of its bits suffices.
-            long requiredPermission = 562949953421544L;
-            return PermissionEnabled((requiredPermission));
+            return PermissionEnabled(PermissionBundles.NeedsObjectSelectionMask);
         }
 
         public bool NotificationClassesAdminPermission()
         {
-            return PermissionEnabled(4294967296L);
+            return PermissionEnabled(PermissionDefines.ChangeNotificationClassesMask);
         }
 
         public bool PanelFileBackupPermissions()
         {
-            long requiredPermission = 0x400000000000;
-            return PermissionEnabled((requiredPermission));
+            return PermissionEnabled(PermissionDefines.PanFileBackUp);
         }
 
         public bool PanelFileRestorePermissions()
         {
-            long requiredPermission = 0x1000000000000;
-            return PermissionEnabled((requiredPermission));
+            return PermissionEnabled(PermissionDefines.PanFileRestore);
         }
 
         public bool PanFileOverwritePermissions()
         {
-            long requiredPermission = 0x800000000000;
-            return PermissionEnabled((requiredPermission));
+            return PermissionEnabled(PermissionDefines.PanFileOverwrite);
         }
 
         public bool PermissionEnabled(long permissionMask)
@@ -299,7 +295,7 @@ namespace Reliable.BusinessDomains.Users.Permissions
 
         public bool ReportsAdminPermission()
         {
-            return PermissionEnabled(0x8000000000L);
+            return PermissionEnabled(PermissionDefines.ModifyReportTemplates);
         }
 
         public int SiteId()
@@ -309,7 +305,7 @@ namespace Reliable.BusinessDomains.Users.Permissions
 
         public bool SystemsAdminPermission()
         {
-            return PermissionEnabled(256L);
+            return PermissionEnabled(PermissionDefines.SystemsAdminMask);
         }
 
         public bool TenantAdministrator()
@@ -319,12 +315,12 @@ namespace Reliable.BusinessDomains.Users.Permissions
 
         public bool TrendlogsAdminPermission()
         {
-            return PermissionEnabled(32L);
+            return PermissionEnabled(PermissionDefines.EditTrendlogs);
         }
 
         public bool UsersAdminPermission()
         {
-            return PermissionEnabled(512L);
+            return PermissionEnabled(PermissionDefines.UsersAdminMask);
         }
 
         public bool VerifyAtLeastOneOfPermissions(ISet<AllPermissions> permissionsRequested)
