@@ -15,15 +15,15 @@ namespace Reliable.BusinessDomains.Users.Permissions
                                               PermissionDefines.PanFileRestore |
                                               PermissionDefines.PanFileOverwrite;
         /// <summary>
-        /// These literals share bit values with PermissionDefines constants. 0x4 equals UserEnabled
-        /// and 0x20 equals EditTrendlogs.
+        /// Trend logs need only an enabled user; their worksheets and point reports need the trend
+        /// log bit.
         /// </summary>
-        private const long AccessMultipleTrendLog = 0x4;
+        private const long AccessMultipleTrendLog = PermissionDefines.UserEnabled;
         private const long AccessMultipleTrendLogWorksheet = PermissionDefines.EditTrendlogs;
-        private const long AccessSingleTrendLog = 0x4;
+        private const long AccessSingleTrendLog = PermissionDefines.UserEnabled;
         private const long AccessSingleTrendLogWorksheet = PermissionDefines.EditTrendlogs;
-        private const long AccessPointReport = 0x20;
-        private const long AccessPointReportWorksheet = 0x20;
+        private const long AccessPointReport = PermissionDefines.EditTrendlogs;
+        private const long AccessPointReportWorksheet = PermissionDefines.EditTrendlogs;
         private const long AccessSchedule = PermissionDefines.ChangeESMask;
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace Reliable.BusinessDomains.Users.Permissions
 
 
         /// <summary>
-        /// Its entries match the first twenty-one entries of ObjectEditPermissionMasks, which adds
+        /// Its entries match the first twenty entries of ObjectEditPermissionMasks, which adds
         /// the program and trend log keys on top.
         /// </summary>
         public static readonly Dictionary<string, long> MnemonicToPermissionNeed =
