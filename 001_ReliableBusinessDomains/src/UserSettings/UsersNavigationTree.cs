@@ -16,10 +16,10 @@ namespace Reliable.BusinessDomains.UserSettings
         private readonly IUserSettingsAccessor settingsAccessor;
         private readonly IUserIdentity userIdentity;
 
-        public UsersNavigationTree(IUserIdentity userId,
+        public UsersNavigationTree(IUserIdentity userIdentity,
             IUserSettingsAccessor settingsAccessor, ICachedTreeFactory cachedTreeFactory)
         {
-            userIdentity = userId;
+            this.userIdentity = userIdentity;
             this.settingsAccessor = settingsAccessor;
             this.cachedTreeFactory = cachedTreeFactory;
         }

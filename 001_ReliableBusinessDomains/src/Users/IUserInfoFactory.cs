@@ -9,14 +9,14 @@ namespace Reliable.BusinessDomains.Users
         /// Builds permission and settings objects for a user, given an identity or a numeric id.
         /// </summary>
         IUserEnabledProvider GetUserEnabledProvider(int userId);
-        IUserPermissions GetPermissions(IUserIdentity userId);
+        IUserPermissions GetPermissions(IUserIdentity userIdentity);
         IUserPermissions GetPermissions(int userId);
         /// <summary>
         /// Returns the permission set used for a site's public user.
         /// </summary>
         IUserPermissions GetPublicUserPermissions(int siteId);
         IUserSchedulePermissions GetSchedulePermissions(IUserIdentity userIdentity);
-        UsersNavigationTree GetNavigationTree(IUserIdentity userId);
+        UsersNavigationTree GetNavigationTree(IUserIdentity userIdentity);
         IUserSettings GetUserSettings(IUserIdentity userIdentity);
     }
 }

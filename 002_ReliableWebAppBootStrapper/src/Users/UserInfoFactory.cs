@@ -34,16 +34,16 @@ namespace Reliable.WebApp.BootStrapper.Users
         }
 
 
-        public UsersNavigationTree GetNavigationTree(IUserIdentity userId)
+        public UsersNavigationTree GetNavigationTree(IUserIdentity userIdentity)
         {
             var jsonConverter = new JsonConverter();
 
             // The same converter instance fills both converter parameters, and the queries object
             // fills both data parameters of the tree factory.
-            var navigationTreesDBLinq = new NavigationTreesQueries(new NavigationTreesDatabaseContextProvider(databaseAccessProvider), jsonConverter, jsonConverter);
+            var navigationTreesQueries = new NavigationTreesQueries(new NavigationTreesDatabaseContextProvider(databaseAccessProvider), jsonConverter, jsonConverter);
             var sitePathProvider = new GetSystemIdsOnSite(new SitesSystemContext(databaseAccessProvider.GetDatabaseAccessor()));
-            var cachedTreeFactory = new CachedTreeFactory(navigationTreesDBLinq, navigationTreesDBLinq, sitePathProvider);
-            return new UsersNavigationTree(userId, GetUserSettingsAccessor(), cachedTreeFactory);
+            var cachedTreeFactory = new CachedTreeFactory(navigationTreesQueries, navigationTreesQueries, sitePathProvider);
+            return new UsersNavigationTree(userIdentity, GetUserSettingsAccessor(), cachedTreeFactory);
         }
 
 
@@ -56,16 +56,16 @@ namespace Reliable.WebApp.BootStrapper.Users
             return GetPermissions(GetUserSettingsAccessor().GetUserIdentity(userId));
         }
 
-        public IUserPermissions GetPermissions(IUserIdentity userId)
+        public IUserPermissions GetPermissions(IUserIdentity userIdentity)
         {
             // A missing identity gives null rather than an exception; callers must check the
             // result.
-            if (userId == null)
+            if (userIdentity == null)
             {
                 return null;
             }
 
-            return new UserPermissions(GetUsersSecurityAccessor(), userId, new MnemonicParser(), new WidgetTypeProxy(), GetSiteConfigurationAccessor());
+            return new UserPermissions(GetUsersSecurityAccessor(), userIdentity, new MnemonicParser(), new WidgetTypeProxy(), GetSiteConfigurationAccessor());
         }
 
         /// <summary>
@@ -95,14 +95,14 @@ namespace Reliable.WebApp.BootStrapper.Users
         /// <summary>
         /// Null identity gives null settings, matching the permissions methods.
         /// </summary>
-        public IUserSettings GetUserSettings(IUserIdentity userId)
+        public IUserSettings GetUserSettings(IUserIdentity userIdentity)
         {
-            if (userId == null)
+            if (userIdentity == null)
             {
                 return null;
             }
 
-            return new UserSettings(GetUserSettingsAccessor(), userId);
+            return new UserSettings(GetUserSettingsAccessor(), userIdentity);
         }
 
 

@@ -19,30 +19,30 @@ namespace Reliable.DataPersistence.Users.Permissions
             this.permittedSystemsAccessor = permittedSystemsAccessor;
         }
 
-        public bool CanUserAccessSystem(IUserIdentity userId, int systemId)
+        public bool CanUserAccessSystem(IUserIdentity userIdentity, int systemId)
         {
-            return permittedSystemsAccessor.CheckIfUserHasAccessToSystem(userId.SiteId(), userId.Id, systemId);
+            return permittedSystemsAccessor.CheckIfUserHasAccessToSystem(userIdentity.SiteId(), userIdentity.Id, systemId);
         }
 
         /// <summary>
         /// The role mask and access level of the user's role; null when the user has no role.
         /// </summary>
-        public IEffectiveUserPermissions GetEffectiveUserPermissions(IUserIdentity userId)
+        public IEffectiveUserPermissions GetEffectiveUserPermissions(IUserIdentity userIdentity)
         {
             return context.Database.Query(
                 "SELECT Roles.RoleMask, Roles.AccessLevel FROM Users JOIN Roles ON Roles.Id = Users.RoleId WHERE Users.Id = @p0",
                 (row) => new EffectiveUserPermissions { RoleMask = row.GetInt64(0), AccessLevel = row.GetInt32(1) },
-                userId.Id).FirstOrDefault();
+                userIdentity.Id).FirstOrDefault();
         }
 
-        public ICollection<ISystemInfo> GetPermittedSystemsCollection(IUserIdentity userId)
+        public ICollection<ISystemInfo> GetPermittedSystemsCollection(IUserIdentity userIdentity)
         {
-            return permittedSystemsAccessor.GetPermittedSystems(userId.SiteId(), userId.Id).ToList();
+            return permittedSystemsAccessor.GetPermittedSystems(userIdentity.SiteId(), userIdentity.Id).ToList();
         }
 
-        public bool HasRestrictedSystemAccess(IUserIdentity userId)
+        public bool HasRestrictedSystemAccess(IUserIdentity userIdentity)
         {
-            return !permittedSystemsAccessor.CheckUserHasUnrestrictedAccess(userId.SiteId(), userId.Id);
+            return !permittedSystemsAccessor.CheckUserHasUnrestrictedAccess(userIdentity.SiteId(), userIdentity.Id);
         }
     }
 }
