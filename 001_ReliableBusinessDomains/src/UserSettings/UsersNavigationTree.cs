@@ -49,10 +49,10 @@ namespace Reliable.BusinessDomains.UserSettings
             if (userIdentity.IsSuperAdminUser())
             {
                 var treeMap = settingsAccessor.GetAssignedNavigationTreeMap(userIdentity);
-                return (await BuildMultipleTree(treeMap));
+                return await BuildMultipleTree(treeMap);
             }
             var assignedTreeId = settingsAccessor.GetAssignedNavigationTree(userIdentity);
-            return (await BuildSingleTree(assignedTreeId));
+            return await BuildSingleTree(assignedTreeId);
         }
 
         public async Task<bool> HasCachedTree()
@@ -67,7 +67,7 @@ namespace Reliable.BusinessDomains.UserSettings
                 return cachedCheckTasks.All((task) => task.Result);
             }
             var assignedTreeId = settingsAccessor.GetAssignedNavigationTree(userIdentity);
-            return (await cachedTreeFactory.GetCachedTree(assignedTreeId).HasCachedTree());
+            return await cachedTreeFactory.GetCachedTree(assignedTreeId).HasCachedTree();
         }
 
         /// <summary>
