@@ -10,10 +10,10 @@ namespace Reliable.BusinessDomains.Systems
     /// </summary>
     public class SystemJobConfiguration
     {
-        public SystemJobConfiguration(ISystemConfigurationAccessor systemConfigruationAccessor, int systemId)
+        public SystemJobConfiguration(ISystemConfigurationAccessor systemConfigurationAccessor, int systemId)
         {
             Id = systemId;
-            var path = systemConfigruationAccessor.GetDescriptorsFileFullPath(systemId);
+            var path = systemConfigurationAccessor.GetDescriptorsFileFullPath(systemId);
             ParseAllPathsFromDescriptorsPath(path);
         }
 

@@ -8,7 +8,7 @@ namespace Reliable.BusinessDomains.Users.Permissions
         /// Returns the ids of the schedules the user may use under one enterprise schedule.
         /// </summary>
         ISet<int> GetPermittedSchedules(int enterpriseId);
-        bool CanUpdateBlock(int enterepriseSchedule, int blockId);
-        bool CanUpdateSchedule(int enterepriseSchedule, int scheduleId);
+        bool CanUpdateBlock(int enterpriseScheduleId, int blockId);
+        bool CanUpdateSchedule(int enterpriseScheduleId, int scheduleId);
     }
 }

@@ -192,12 +192,12 @@ namespace Reliable.BusinessDomains.Users.Permissions
 
         public ICollection<ISystemInfo> GetPermittedSystemsCollection()
         {
-            var permitedSystemsCollection = securityAccessor.GetPermittedSystemsCollection(UserIdentity);
+            var permittedSystemsCollection = securityAccessor.GetPermittedSystemsCollection(UserIdentity);
             // Replaces the per-system cache wholesale, so earlier denied lookups are dropped and
             // the permitted set is seeded as true.
-            permittedSystems = new ConcurrentDictionary<int, bool>(permitedSystemsCollection.
+            permittedSystems = new ConcurrentDictionary<int, bool>(permittedSystemsCollection.
                 ToDictionary(sys => sys.Id, sys => true));
-            return permitedSystemsCollection;
+            return permittedSystemsCollection;
         }
 
         public bool HasAccessToSite(int siteId)
