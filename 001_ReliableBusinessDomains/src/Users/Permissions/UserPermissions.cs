@@ -129,7 +129,7 @@ namespace Reliable.BusinessDomains.Users.Permissions
         [Obsolete("CanAccessWidget() is deprecated, please use VerifyPermissions() instead.")]
         public bool CanAccessWidget(WidgetType widget)
         {
-            return VerifyPermissions(widgetTypeProxy.WidgetToPermissions(new[] { widget }));
+            return VerifyPermissions(widgetTypeProxy.WidgetToPermissions(widget));
         }
 
         public bool CanEditAutoManual()
